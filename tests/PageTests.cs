@@ -104,20 +104,28 @@ namespace PanoramaApp2.Tests
         }
 
         [Fact]
-        public void RoundEndsAfterAMinuteAndSavesANamedTopScore()
+        public void RoundEndsAfterAMinuteAndANamedTopScoreIsSavedAndSubmitted()
         {
             Start();
             Do("tap Easy", "tap Start", "wait 2");
             Assert.True(Game.CountDown123Visibility == Visibility.Visible);
             Do("wait 3");
             Assert.True(Game.Started);
-            Do("switch", "wait 30", "switch", "wait 31");
+            foreach (char digit in Game.MathDataResult.ToString())
+            {
+                Do("tap " + digit);
+            }
+            Do("tap =", "switch", "wait 30", "switch", "wait 31");
             Assert.True(Game.Complete);
             Assert.Contains("Button: Again", Do("show"));
             Assert.Contains("Please enter a name", Do("tap Done"));
+            Do("tap Submit");
             Assert.IsType<Game>(_App.RootFrame.Content);
-            Do("type txtName Ann", "tap Done");
-            Assert.Contains("Name=Ann, Score=0", Do("show"));
+            Do("type txtName Ann", "tap Submit");
+            Assert.IsType<LeaderBoard>(_App.RootFrame.Content);
+            Assert.Matches("ListBox LeaderEasy\n  UserName=Ann, Dated=.*, Points=1\nListBox LeaderMedium\nListBox LeaderHard\n$", Do("show"));
+            Do("back", "tap Done");
+            Assert.Contains("Name=Ann, Score=1", Do("show"));
             Do("tap Easy");
             Assert.Equal("Ann", ((System.Windows.Controls.TextBox)_App.RootFrame.Content.FindName("txtName")).Text);
         }

@@ -296,11 +296,11 @@ namespace PanoramaApp2.View
             // The callback arrives off the UI thread, so the handler is marshalled through the
             // Dispatcher before it navigates.
             if(vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Easy)
-                mogadClient.SaveScore("YOUR_EASY_LEADERBOARD_ID", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
+                mogadClient.SaveScore("4f3302a1563d8a0f36000086", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
             if(vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Medium)
-                mogadClient.SaveScore("YOUR_MEDIUM_GAME_KEY", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
+                mogadClient.SaveScore("4f3302b5563d8a0f36000087", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
             if (vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Hard)
-                mogadClient.SaveScore("YOUR_HARD_GAME_KEY", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
+                mogadClient.SaveScore("4f3302c2563d8a0599000166", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
             // The name is stored right away, before the server reply arrives.
             SaveName();
         }
