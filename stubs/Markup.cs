@@ -1,7 +1,6 @@
 // Stand-in for the platform's XAML reading (Application.LoadComponent): it makes the stand-in element
 // of each XAML element, registers x:Name, sets plain values, hooks events and keeps {Binding} paths.
 using System;
-using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;

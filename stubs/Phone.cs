@@ -54,16 +54,19 @@ namespace Microsoft.Phone.Controls
         {
             string[] parts = source.OriginalString.Split('?');
             Assembly assembly = Application.Current.GetType().Assembly;
-            Stream stream = assembly.GetManifestResourceStream(parts[0].TrimStart('/'));
-            if (stream == null)
+            string className;
+            using (Stream stream = assembly.GetManifestResourceStream(parts[0].TrimStart('/')))
             {
-                if (NavigationFailed != null)
+                if (stream == null)
                 {
-                    NavigationFailed(this, new NavigationFailedEventArgs());
+                    if (NavigationFailed != null)
+                    {
+                        NavigationFailed(this, new NavigationFailedEventArgs());
+                    }
+                    return false;
                 }
-                return false;
+                className = XElement.Load(stream).Attribute(XName.Get("Class", XamlLoader.XamlNamespace)).Value;
             }
-            string className = XElement.Load(stream).Attribute(XName.Get("Class", XamlLoader.XamlNamespace)).Value;
             PhoneApplicationPage page = (PhoneApplicationPage)Activator.CreateInstance(assembly.GetType(className));
             page.NavigationService = new NavigationService(this);
             page.NavigationContext = new NavigationContext(parts.Length < 2 ? new Dictionary<string, string>() :

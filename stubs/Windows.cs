@@ -251,14 +251,16 @@ namespace System.Windows.Threading
         /// </summary>
         internal static void Pump()
         {
-            while (_Queue.Count > 0)
-            {
-                _Queue.Dequeue()();
-            }
+            RunQueued();
             foreach (DispatcherTimer timer in Timers.ToArray())
             {
                 timer.TickIfDue(DateTime.UtcNow);
             }
+            RunQueued();
+        }
+
+        private static void RunQueued()
+        {
             while (_Queue.Count > 0)
             {
                 _Queue.Dequeue()();
