@@ -66,6 +66,18 @@ namespace PanoramaApp2.Tests
         }
 
         [Fact]
+        public void MediumAnswersPastFifteenPointsFitTheFourDigitEntry()
+        {
+            GameViewModel game = new GameViewModel(2);
+            game.Score = 16;
+            for (int i = 0; i < 2000; i++)
+            {
+                game.GetMathData();
+                Assert.InRange(game.MathDataResult, -9999, 9999);
+            }
+        }
+
+        [Fact]
         public void RightAnswerWithTheSignToggleScoresAndRaisesBest()
         {
             GameViewModel game = new GameViewModel(2);

@@ -44,7 +44,10 @@ namespace PanoramaApp2.View
             try
             {
                 var Info = Application.GetResourceStream(new Uri(SoundFilePath, UriKind.Relative));
-                Sound = SoundEffect.FromStream(Info.Stream);
+                using (Info.Stream)
+                {
+                    Sound = SoundEffect.FromStream(Info.Stream);
+                }
             }
             catch (NullReferenceException Error)
             {
@@ -311,14 +314,15 @@ namespace PanoramaApp2.View
         }
         private void ScoreResponseHandler(Response<SavedScore> r)
         {
-            // Only a successful submit opens the leaderboard; on failure the player stays on this
-            // page.
+            // Only a successful submit opens the leaderboard; on failure the player is told and
+            // stays on this page.
             if (r.Success)
             {
                 NavigationService.Navigate(new Uri("/View/LeaderBoard.xaml", UriKind.Relative));
             }
             else
             {
+                MessageBox.Show("Couldn't submit score");
             }
         }
 

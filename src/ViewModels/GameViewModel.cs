@@ -184,7 +184,7 @@ namespace PanoramaApp2.ViewModels
         }
         /// <summary>
         /// Entry is capped at 4 digits, and the sign is held separately in isNegative. The largest
-        /// answer is 2500 (Hard, -50 × -50), so every answer fits.
+        /// answer is 6241 (Medium, 79 × 79), so every answer fits.
         /// </summary>
         public void SetNewValue(string value)
         {
@@ -365,9 +365,11 @@ namespace PanoramaApp2.ViewModels
             if (Difficulty == enumDifficulty.Easy || Difficulty == enumDifficulty.Medium)
             {
                 // The range is lower-inclusive and upper-exclusive. A multiplier of 1 gives -2..3,
-                // and 3 gives -6..11.
-                num1 = g.Next(-2 * DifficultyBuilder, 4 * DifficultyBuilder);
-                num2 = g.Next(-2 * DifficultyBuilder, 4 * DifficultyBuilder);
+                // and 3 gives -6..11. Addition and subtraction may have raised the shared multiplier
+                // to 30; it is held at 20 here (-40..79), so a product keeps to the four-digit entry.
+                int builder = Math.Min(DifficultyBuilder, 20);
+                num1 = g.Next(-2 * builder, 4 * builder);
+                num2 = g.Next(-2 * builder, 4 * builder);
                 MathData = num1 + " × " + num2;
                 MathDataResult = num1 * num2;
 
