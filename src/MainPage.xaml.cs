@@ -35,14 +35,14 @@ namespace PanoramaApp2
                 // the tiles readable on a pale background.
                 if (IsDarkTheme())
                 {
-                    PanControl.Background = (ImageTheme("PanoramaBackground.png"));
+                    PanControl.Background = ImageTheme("PanoramaBackground.png");
                     htEasy.Source = new BitmapImage(new Uri("/PanoramaApp2;component/Images/Easy.png", UriKind.Relative));
                     htMedium.Source = new BitmapImage(new Uri("/PanoramaApp2;component/Images/Medium.png", UriKind.Relative));
                     htHard.Source = new BitmapImage(new Uri("/PanoramaApp2;component/Images/Hard.png", UriKind.Relative));
                 }
                 else
                 {
-                    PanControl.Background = (ImageTheme("PanoramaBackgroundLight.png"));
+                    PanControl.Background = ImageTheme("PanoramaBackgroundLight.png");
                     htEasy.Source = new BitmapImage(new Uri("/PanoramaApp2;component/Images/EasyDark.png", UriKind.Relative));
                     htMedium.Source = new BitmapImage(new Uri("/PanoramaApp2;component/Images/MediumDark.png", UriKind.Relative));
                     htHard.Source = new BitmapImage(new Uri("/PanoramaApp2;component/Images/HardDark.png", UriKind.Relative));
@@ -56,8 +56,7 @@ namespace PanoramaApp2
         {
             // The platform resource PhoneDarkThemeVisibility is Visible only when the phone's dark
             // theme is active.
-            bool darktheme = (Visibility.Visible == (Visibility)Application.Current.Resources["PhoneDarkThemeVisibility"]); 
-            return darktheme;
+            return Visibility.Visible == (Visibility)Application.Current.Resources["PhoneDarkThemeVisibility"];
         }
         ImageBrush ImageTheme(string imageloc)
         {

@@ -211,10 +211,7 @@ namespace PanoramaApp2.View
         {
             SBEqual.Begin();
             // Settings.Settings is read without a null check here, unlike in OnNavigatedTo.
-            bool sum = vmodel.ReturnClick(Settings.Settings.Vibration);
-            if (sum)
-            {
-            }
+            vmodel.ReturnClick(Settings.Settings.Vibration);
         }
 
         private void TBScore_TextChanged(object sender, TextChangedEventArgs e)

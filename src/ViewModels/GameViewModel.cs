@@ -175,7 +175,6 @@ namespace PanoramaApp2.ViewModels
         {
             Score = 0;
             DifficultyBuilder = 1;
-            endTime = new DateTime();
             endTime = DateTime.UtcNow.AddMinutes(1);
             Complete = false;
             CountDownendTime = DateTime.UtcNow.AddSeconds(3.99);
@@ -400,7 +399,7 @@ namespace PanoramaApp2.ViewModels
             int num1 = g.Next(1, 100);
             int num2 = g.Next(1, 100);
             num1 = num1 * num2;
-            MathData = (num1) + " ÷ " + num2;
+            MathData = num1 + " ÷ " + num2;
             MathDataResult = num1 / num2;
 
         }
@@ -489,9 +488,7 @@ namespace PanoramaApp2.ViewModels
             // never throws here.
             try
             {
-                var v = Microsoft.Devices.VibrateController.Default;
-                TimeSpan v1 = new TimeSpan(0, 0, 0, 0, 250);
-                v.Start(v1);
+                Microsoft.Devices.VibrateController.Default.Start(TimeSpan.FromMilliseconds(250));
             }
             catch (Exception)
             {

@@ -33,16 +33,14 @@ namespace PanoramaApp2.ViewModels
                 HighScore = new ObservableCollection<HighScoreModel>();
                 using (IsolatedStorageFile isolatedStorageFile = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    bool fileexist = isolatedStorageFile.FileExists(FileName);
-                    if (fileexist == true)
+                    if (isolatedStorageFile.FileExists(FileName))
                     {
                         using (IsolatedStorageFileStream isolatedStorageFileStream = isolatedStorageFile.OpenFile(FileName, FileMode.Open))
                         {
 
                             XmlSerializer deserializer = new XmlSerializer(typeof(ObservableCollection<HighScoreModel>));
 
-                            ObservableCollection<HighScoreModel> k = (ObservableCollection<HighScoreModel>)deserializer.Deserialize(isolatedStorageFileStream);
-                            HighScore = k;
+                            HighScore = (ObservableCollection<HighScoreModel>)deserializer.Deserialize(isolatedStorageFileStream);
                         }
                     }
                 }

@@ -27,8 +27,7 @@ namespace PanoramaApp2.ViewModels
                 Settings = new SettingsModel();
                 using (IsolatedStorageFile isolatedStorageFile = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    bool fileexist = isolatedStorageFile.FileExists(FileName);
-                    if (fileexist == true)
+                    if (isolatedStorageFile.FileExists(FileName))
                     {
                         using (IsolatedStorageFileStream isolatedStorageFileStream = isolatedStorageFile.OpenFile(FileName, FileMode.Open))
                         {
@@ -37,8 +36,7 @@ namespace PanoramaApp2.ViewModels
                             
                             // XmlSerializer sets only the elements present in the file, so missing
                             // ones keep their SettingsModel defaults.
-                            SettingsModel k = (SettingsModel)deserializer.Deserialize(isolatedStorageFileStream);
-                            Settings = k;
+                            Settings = (SettingsModel)deserializer.Deserialize(isolatedStorageFileStream);
                           
                         }
                     }
