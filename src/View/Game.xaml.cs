@@ -20,8 +20,8 @@ namespace PanoramaApp2.View
         /// Last countdown digit that triggered a beep, so a repeated TextChanged with the same text
         /// neither beeps nor animates again.
         /// </summary>
-        private int cdoldcount = 0;
-        private int oldcount = 0;
+        private int lastCountDown = 0;
+        private int lastCountDown123 = 0;
         public Game()
         {
             InitializeComponent();
@@ -32,7 +32,7 @@ namespace PanoramaApp2.View
             // playback works from a Silverlight page.
             FrameworkDispatcher.Update();
 
-            mogadClient = Mogade.WindowsPhone.MogadeClient.Initialize("YOUR_EASY_GAME_KEY", "YOUR_MOGADE_SECRET");
+            mogadeClient = Mogade.WindowsPhone.MogadeClient.Initialize("YOUR_EASY_GAME_KEY", "YOUR_MOGADE_SECRET");
         }
         /// <summary>
         /// Leaves Sound null when the resource stream is missing; callers check beep1 and beep2 for
@@ -58,7 +58,7 @@ namespace PanoramaApp2.View
 
         SoundEffect beep1,beep2;
         PanoramaApp2.ViewModels.XMLDataSettings Settings;
-        IMogadeClient mogadClient;
+        IMogadeClient mogadeClient;
         /// <summary>
         /// The page instance survives back-navigation, so the view model and settings are built
         /// only on first arrival; later arrivals just resume the timer.
@@ -232,7 +232,7 @@ namespace PanoramaApp2.View
             // uses beep1.
             if (beep1 !=null && beep2 !=null && (tbCountDown.Text == "3" || tbCountDown.Text == "2" || tbCountDown.Text == "1" || tbCountDown.Text == "0"))
             {
-                if (cdoldcount.ToString() != tbCountDown.Text)
+                if (lastCountDown.ToString() != tbCountDown.Text)
                 {
                     if (Settings.Settings.Sound)
                     {
@@ -241,7 +241,7 @@ namespace PanoramaApp2.View
                         else beep1.Play();
                     }
                     // Safe to convert because the text was just matched against "0" to "3".
-                    cdoldcount = Convert.ToInt32(tbCountDown.Text);
+                    lastCountDown = Convert.ToInt32(tbCountDown.Text);
                     CountDownAni.Begin();
                 }
             }
@@ -256,7 +256,7 @@ namespace PanoramaApp2.View
             TextBox tbCountDown = sender as TextBox;
             if (beep1 != null && beep2 != null && (tbCountDown.Text == "3" || tbCountDown.Text == "2" || tbCountDown.Text == "1" || tbCountDown.Text == "0"))
             {
-                if (oldcount.ToString() != tbCountDown.Text)
+                if (lastCountDown123.ToString() != tbCountDown.Text)
                 {
                     if (Settings.Settings.Sound)
                     {
@@ -264,7 +264,7 @@ namespace PanoramaApp2.View
                             beep2.Play();
                         else beep1.Play();
                     }
-                    oldcount = Convert.ToInt32(tbCountDown.Text);
+                    lastCountDown123 = Convert.ToInt32(tbCountDown.Text);
                     CountDown123Ani.Begin();
                 }
             }
@@ -282,25 +282,25 @@ namespace PanoramaApp2.View
             };
             // The client is chosen by difficulty only when none exists; the constructor already
             // creates one, so this branch runs only if that returned null.
-            if (mogadClient == null)
+            if (mogadeClient == null)
             {
                 if (vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Easy)
-                    mogadClient = Mogade.WindowsPhone.MogadeClient.Initialize("YOUR_EASY_GAME_KEY", "YOUR_MOGADE_SECRET");
+                    mogadeClient = Mogade.WindowsPhone.MogadeClient.Initialize("YOUR_EASY_GAME_KEY", "YOUR_MOGADE_SECRET");
                 if (vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Medium)
-                    mogadClient = Mogade.WindowsPhone.MogadeClient.Initialize("YOUR_MEDIUM_GAME_KEY", "YOUR_MOGADE_SECRET");
+                    mogadeClient = Mogade.WindowsPhone.MogadeClient.Initialize("YOUR_MEDIUM_GAME_KEY", "YOUR_MOGADE_SECRET");
                 if (vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Hard)
-                    mogadClient = Mogade.WindowsPhone.MogadeClient.Initialize("YOUR_HARD_GAME_KEY", "YOUR_MOGADE_SECRET");
+                    mogadeClient = Mogade.WindowsPhone.MogadeClient.Initialize("YOUR_HARD_GAME_KEY", "YOUR_MOGADE_SECRET");
             }
             
             
             // The callback arrives off the UI thread, so the handler is marshalled through the
             // Dispatcher before it navigates.
             if(vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Easy)
-                mogadClient.SaveScore("4f3302a1563d8a0f36000086", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
+                mogadeClient.SaveScore("4f3302a1563d8a0f36000086", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
             if(vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Medium)
-                mogadClient.SaveScore("4f3302b5563d8a0f36000087", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
+                mogadeClient.SaveScore("4f3302b5563d8a0f36000087", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
             if (vmodel.Difficulty == ViewModels.GameViewModel.enumDifficulty.Hard)
-                mogadClient.SaveScore("4f3302c2563d8a0599000166", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
+                mogadeClient.SaveScore("4f3302c2563d8a0599000166", newScore, r => Dispatcher.BeginInvoke(() => ScoreResponseHandler(r)));
             // The name is stored right away, before the server reply arrives.
             SaveName();
         }

@@ -10,13 +10,13 @@ namespace PanoramaApp2.View
 {
     public partial class LeaderBoard : PhoneApplicationPage
     {
-        private IMogadeClient mogadClient;
+        private IMogadeClient mogadeClient;
 
         public LeaderBoard()
         {
             InitializeComponent();
             // A client is created each time this page is constructed.
-            mogadClient = MogadeClient.Initialize("YOUR_GAME_KEY", "YOUR_GAME_SECRET");
+            mogadeClient = MogadeClient.Initialize("YOUR_GAME_KEY", "YOUR_GAME_SECRET");
             Loaded += new RoutedEventHandler(LeaderBoard_Loaded);
         }
 
@@ -25,16 +25,16 @@ namespace PanoramaApp2.View
             var scope = LeaderboardScope.Overall;
             // Results are marshalled to the UI thread before any list box is touched. The three
             // requests are independent and may finish in any order.
-            mogadClient.GetLeaderboard("4f3302a1563d8a0f36000086", scope, 0, t => { this.Dispatcher.BeginInvoke(() => { LeaderboardReceived(t, LeaderEasy, scope); }); });
-            mogadClient.GetLeaderboard("4f3302b5563d8a0f36000087", scope, 0, t => { this.Dispatcher.BeginInvoke(() => { LeaderboardReceived(t, LeaderMedium, scope); }); });
-            mogadClient.GetLeaderboard("4f3302c2563d8a0599000166", scope, 0, t => { this.Dispatcher.BeginInvoke(() => { LeaderboardReceived(t, LeaderHard, scope); }); });
+            mogadeClient.GetLeaderboard("4f3302a1563d8a0f36000086", scope, 0, t => { this.Dispatcher.BeginInvoke(() => { LeaderboardReceived(t, LeaderEasy, scope); }); });
+            mogadeClient.GetLeaderboard("4f3302b5563d8a0f36000087", scope, 0, t => { this.Dispatcher.BeginInvoke(() => { LeaderboardReceived(t, LeaderMedium, scope); }); });
+            mogadeClient.GetLeaderboard("4f3302c2563d8a0599000166", scope, 0, t => { this.Dispatcher.BeginInvoke(() => { LeaderboardReceived(t, LeaderHard, scope); }); });
         }
 
-        private void LeaderboardReceived(Response<LeaderboardScores> response, ListBox sp, LeaderboardScope scope)
+        private void LeaderboardReceived(Response<LeaderboardScores> response, ListBox list, LeaderboardScope scope)
         {
             // A failed or empty response leaves that list unchanged.
             if (response.Success && response.Data != null)
-                sp.ItemsSource = response.Data.Scores;
+                list.ItemsSource = response.Data.Scores;
         }
 
         private void ScoreResponseHandler(Response<SavedScore> r)

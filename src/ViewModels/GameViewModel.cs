@@ -91,12 +91,12 @@ namespace PanoramaApp2.ViewModels
         #endregion
 
         /// <summary>
-        /// DificultyValue must be 1, 2 or 3. SetDifficulty is what creates HighScore, so it has to
+        /// DifficultyValue must be 1, 2 or 3. SetDifficulty is what creates HighScore, so it has to
         /// run before getxml.
         /// </summary>
-        public GameViewModel(int DificultyValue)
+        public GameViewModel(int DifficultyValue)
         {
-            SetDifficulty(DificultyValue);
+            SetDifficulty(DifficultyValue);
             endTime = DateTime.UtcNow;
             // Score is 0 here, so the first question uses the base range.
             GetMathData();
